@@ -351,6 +351,7 @@ namespace ChartControl
                 return;
 
             chart = new ChartData(title, data, minValue, maxValue, divisor, format, ChartHeight, enable);
+            chart.Index = number;
             charts.Add(chart);
 
             int enabled = 0;
@@ -1448,6 +1449,7 @@ namespace ChartControl
             timeMin = 0;
             timeMax = t;
             timeRunEnd = 0;
+            timeRunStart = 0;
             timeCurrent = 0;
             Refresh();
         }
@@ -1472,12 +1474,12 @@ namespace ChartControl
 
         /// <summary>
         /// All three smoothing items act on the chart whose title was last selected by a click. The
-        /// rates passed to SmoothData are .075 here, .5 for Medium and .25 for Aggressive.
+        /// rates passed to SmoothData are .75 here, .5 for Medium and .25 for Aggressive.
         /// </summary>
         private void mildToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ChartData tempChart = (ChartData)charts[indexSelectedTitle];
-            SmoothData(tempChart.DataArray, .075M);
+            SmoothData(tempChart.DataArray, .75M);
             Invalidate();
         }
 
@@ -1646,6 +1648,8 @@ namespace ChartControl
             // pixels lost to int truncation and to whole-percent heights, for example three charts
             // of 33 from AddChart summing to 99.
             ChartData lastChart = (ChartData)charts[indexForLast];
+            // The last enabled chart has no enabled chart below it to trade height with.
+            lastChart.RectangleResizeHitRegion = new Rectangle(0, 0, 0, 0);
 
             Rectangle lastRectChart = lastChart.RectangleChart;
             lastRectChart.Height = (rectTmp.Y + rectTmp.Height) - lastRectChart.Y;
@@ -1944,6 +1948,7 @@ namespace ChartControl
 
             // The run band runs from time 0 (the run start) to timeRunEnd. It is also the
             // double-click target that zooms to the run.
+            rectRunTimeHitArea = new Rectangle();
             if (timeRunEnd > 0)
             {
                 decimal a;
@@ -2196,10 +2201,9 @@ namespace ChartControl
             for (scaleIndex = 0; scaleIndex <= noScaleDivisions; scaleIndex++)
             {
                 offset = yStart;
-                // Values are measured from ValueMin when it is negative, so the ratio maps
+                // Values are measured from ValueMin, so the ratio maps
                 // ValueMin to the bottom and ValueMax to the top.
-                if (chart.ValueMin < 0)
-                    offset = offset - chart.ValueMin;
+                offset = offset - chart.ValueMin;
 
                 decimal test;
                 test = (chart.ValueMax - chart.ValueMin);
@@ -2259,8 +2263,7 @@ namespace ChartControl
                 if (xStart == timeCurrent)
                     chart.Value = tempDecimal;
 
-                if (chart.ValueMin < 0)
-                    tempDecimal = tempDecimal - chart.ValueMin;
+                tempDecimal = tempDecimal - chart.ValueMin;
                 xx = yScaleAreaHeight - (tempDecimal * H1);
                 if (flag)
                 {
@@ -2321,8 +2324,7 @@ namespace ChartControl
             for (scaleIndex = 0; scaleIndex <= noScaleDivisions; scaleIndex++)
             {
                 offset = yStart;
-                if (chart.ValueMin < 0)
-                    offset = offset - chart.ValueMin;
+                offset = offset - chart.ValueMin;
                 decimal test;
                 test = (chart.ValueMax - chart.ValueMin);
                 decimal yRatio = (offset / test);
@@ -2401,8 +2403,7 @@ namespace ChartControl
                 if (xStart == timeCurrent)
                     chart.Value = tempDecimal;
 
-                if (chart.ValueMin < 0)
-                    tempDecimal = tempDecimal - chart.ValueMin;
+                tempDecimal = tempDecimal - chart.ValueMin;
 
                 xx = yDrawAreaStart1 - (tempDecimal * H1);
 

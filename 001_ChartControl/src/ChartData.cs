@@ -43,9 +43,10 @@ namespace ChartControl
 				colorIndex = 0;
 			dataColor = colorList[colorIndex];
 			colorIndex++;
-			// Both numbers start at the creation order. The dialog rewrites Index when series are
-			// reordered, while LoadIndex keeps this first value. The counter is never reset, so
-			// later series keep getting higher numbers even after earlier ones are gone.
+			// Both numbers start at the creation order. AddChart sets Index to the position in its
+			// list and the dialog rewrites it when series are reordered, while LoadIndex keeps this
+			// first value. The counter is never reset, so later series keep getting higher numbers
+			// even after earlier ones are gone.
 			index = chartCount;
 			loadIndex = chartCount;
 			chartCount++;
