@@ -98,6 +98,25 @@ namespace Tests
                 Enumerable.Range(rect.Left, rect.Width).Any(x => bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())).ToArray();
         }
 
+        /// <summary>Centres of the groups of pixels of a colour, left to right.</summary>
+        public static Point[] Dots(Bitmap bitmap, Color color)
+        {
+            var pixels = (from x in Enumerable.Range(0, bitmap.Width)
+                          from y in Enumerable.Range(0, bitmap.Height)
+                          where bitmap.GetPixel(x, y).ToArgb() == color.ToArgb()
+                          select new Point(x, y)).ToList();
+            var dots = new System.Collections.Generic.List<Point>();
+            int start = 0;
+            for (int i = 1; i <= pixels.Count; i++)
+                if (i == pixels.Count || pixels[i].X - pixels[i - 1].X > 2)
+                {
+                    var group = pixels.Skip(start).Take(i - start).ToList();
+                    dots.Add(new Point((int)Math.Round(group.Average(p => p.X)), (int)Math.Round(group.Average(p => p.Y))));
+                    start = i;
+                }
+            return dots.ToArray();
+        }
+
         public static ArrayList Samples(int count, Func<int, float> f)
         {
             ArrayList list = new ArrayList();

@@ -824,7 +824,7 @@ namespace GraphControl
 					arrayGhostData.Clear();
 					foreach(PointDecimal pointData in arrayData)
 					{
-						arrayGhostData.Add(pointData);
+						arrayGhostData.Add(new PointDecimal(pointData));
 					}
 				}
 				arrayOverlayData.Clear();
@@ -860,7 +860,7 @@ namespace GraphControl
 					arrayGhostData.Clear();
 					foreach(PointDecimal pointData in arrayData)
 					{
-						arrayGhostData.Add(pointData);
+						arrayGhostData.Add(new PointDecimal(pointData));
 					}
 				}
 				arrayOverlayData.Clear();
@@ -2324,8 +2324,7 @@ namespace GraphControl
 				boolZoomEnable=value;
 				if(boolZoomEnable==false)
 				{
-					DecimalMouseZoomX=1;
-					DecimalMouseZoomY=1;
+					ZoomNormal();
 					// These indices follow the item order in InitializeComponent, where 3 to 5 are
 					// the three zoom items. Reordering the menu changes which items this toggles.
 					contextMenuStripGraph.Items[3].Enabled=false; // zoom in
@@ -2636,7 +2635,7 @@ namespace GraphControl
 		
 		public bool AddGhostDataPoint(PointDecimal pointData)
 		{
-			if(arrayData.Count<intMaxDataPoints)
+			if(arrayGhostData.Count<intMaxDataPoints)
 			{
 				if(pointData.X<DecimalMinX)
 				{
@@ -4315,9 +4314,9 @@ namespace GraphControl
 										}
 										if(boolGhostEditLimitEnable==true && styleGraph==GraphStyle.GraphEditEnhanced)
 										{
-											if(intHitIndex<arrayGhostData.Count)
+											if(intHighLightIndex<arrayGhostData.Count)
 											{
-												PointDecimal ghostPoint=(PointDecimal)arrayGhostData[intHitIndex];
+												PointDecimal ghostPoint=(PointDecimal)arrayGhostData[intHighLightIndex];
 												if(pointData.Y<ghostPoint.Y-DecimalGhostEditLimit)
 												{
 													pointData.Y=ghostPoint.Y-DecimalGhostEditLimit;
@@ -4363,9 +4362,9 @@ namespace GraphControl
 									}
 									if(boolGhostEditLimitEnable==true && styleGraph==GraphStyle.GraphEditEnhanced)
 									{
-										if(intHitIndex<arrayGhostData.Count)
+										if(intHighLightIndex<arrayGhostData.Count)
 										{
-											PointDecimal ghostPoint=(PointDecimal)arrayGhostData[intHitIndex];
+											PointDecimal ghostPoint=(PointDecimal)arrayGhostData[intHighLightIndex];
 											if(pointData.Y<ghostPoint.Y-DecimalGhostEditLimit)
 											{
 												pointData.Y=ghostPoint.Y-DecimalGhostEditLimit;
@@ -4462,9 +4461,9 @@ namespace GraphControl
 									}
 									if(boolGhostEditLimitEnable==true && styleGraph==GraphStyle.GraphEditEnhanced)
 									{
-										if(intHitIndex<arrayGhostData.Count)
+										if(intHighLightIndex<arrayGhostData.Count)
 										{
-											PointDecimal ghostPoint=(PointDecimal)arrayGhostData[intHitIndex];
+											PointDecimal ghostPoint=(PointDecimal)arrayGhostData[intHighLightIndex];
 											if(pointData.Y<ghostPoint.Y-DecimalGhostEditLimit)
 											{
 												pointData.Y=ghostPoint.Y-DecimalGhostEditLimit;
@@ -4510,9 +4509,9 @@ namespace GraphControl
 								}
 								if(boolGhostEditLimitEnable==true && styleGraph==GraphStyle.GraphEditEnhanced)
 								{
-									if(intHitIndex<arrayGhostData.Count)
+									if(intHighLightIndex<arrayGhostData.Count)
 									{
-										PointDecimal ghostPoint=(PointDecimal)arrayGhostData[intHitIndex];
+										PointDecimal ghostPoint=(PointDecimal)arrayGhostData[intHighLightIndex];
 										if(pointData.Y<ghostPoint.Y-DecimalGhostEditLimit)
 										{
 											pointData.Y=ghostPoint.Y-DecimalGhostEditLimit;
@@ -5015,18 +5014,6 @@ namespace GraphControl
 						int tempMinor=1;
 						for(decimal subHash=1;subHash<editStepRatio;subHash++)
 						{
-							// The launch line and caption are drawn when an edit-step value equals
-							// LaunchValue exactly; a value that falls between steps draws nothing.
-							if(boolShowLaunchData==true)
-							{
-								if(tempValueY==launchValue)
-								{
-									graph.DrawLine(launchPen,(float)gridDimension.X,(float)tempCoordY,(float)defaultX+16,(float)tempCoordY);
-									string laText=stringLaunchMessage+launchValue.ToString(fmtY);
-									
-									graph.DrawString(laText,fontLaunchValue,launchBrush,(float)defaultX+20,(float)(tempCoordY-yCaptionH));
-								}
-							}
 							tempValueY+=DecimalAxisEditIncrementY;
 							arrayValueY.Add(tempValueY);
 							arrayCoordY.Add(tempCoordY);
@@ -5047,6 +5034,16 @@ namespace GraphControl
 					yStartCaption.Y-=yaxisStep;
 				}
 				decimal laB1=yStartCaption.Y+=yaxisStep;
+				// The launch line and caption are drawn where an edit-step value equals LaunchValue
+				// exactly; a value that falls between steps draws nothing.
+				int launchIndex=arrayValueY.IndexOf(launchValue);
+				if(boolShowLaunchData==true&&launchIndex>=0)
+				{
+					decimal launchCoordY=(decimal)arrayCoordY[launchIndex];
+					graph.DrawLine(launchPen,(float)gridDimension.X,(float)launchCoordY,(float)defaultX+16,(float)launchCoordY);
+					string laText=stringLaunchMessage+launchValue.ToString(fmtY);
+					graph.DrawString(laText,fontLaunchValue,launchBrush,(float)defaultX+20,(float)(launchCoordY-yCaptionH));
+				}
 
 
 				decimal laG1=xStartCaption.X;
@@ -5144,11 +5141,7 @@ namespace GraphControl
 					
 					for(ypos=0;ypos<=StepCount;ypos++)
 					{
-						shareInt=yShare;
-						if(OverlayMinY<0)
-						{
-							shareInt-=OverlayMinY;
-						}
+						shareInt=yShare-OverlayMinY;
 						decimal percentY=shareInt/(OverlayMaxY-OverlayMinY);
 						decimal newPosY=totalHeight-(totalHeight*percentY)+laB1;
 						string caption=yShare.ToString(OverlayFormatString);
@@ -5469,10 +5462,9 @@ namespace GraphControl
 									specialX=(decimal)arrayCoordX[coordIndexX];
 								}
 								splasti=nuY2;
-								splasti=-DecimalMinY+splasti;
 								if(DecimalMinY<0)
 								{
-									splasti=-DecimalMinY+splasti+DecimalMinY;
+									splasti=-DecimalMinY+splasti;
 								}else
 								{
 									splasti=splasti-DecimalMinY;
