@@ -20,19 +20,15 @@ namespace Tests
             Form form = new Form();
             form.ClientSize = new Size(width, height);
             form.Controls.Add(control);
+            // The first paint places and sizes the control.
             Paint(control);
             return control;
         }
 
-        /// <summary>Paints twice, since the first paint also places and sizes the control.</summary>
         public static Bitmap Paint(Control control)
         {
-            Bitmap bitmap = null;
-            for (int i = 0; i < 2; i++)
-            {
-                bitmap = new Bitmap(control.Width, control.Height);
-                control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
-            }
+            Bitmap bitmap = new Bitmap(control.Width, control.Height);
+            control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
             return bitmap;
         }
 
@@ -60,13 +56,21 @@ namespace Tests
         /// Holds Shift or Control down for Control.ModifierKeys, which both controls read in
         /// IsInputKey. Mono keeps that state in its X11 keyboard's key table.
         /// </summary>
-        public static void Hold(Keys modifiers)
+        static void Hold(Keys modifiers)
         {
             Type driverType = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
             object keyboard = driverType.GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             byte[] table = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
             table[0x10] = (byte)((modifiers & Keys.Shift) != 0 ? 0x80 : 0);
             table[0x11] = (byte)((modifiers & Keys.Control) != 0 ? 0x80 : 0);
+        }
+
+        /// <summary>Presses a key with the modifiers held, through the control's IsInputKey.</summary>
+        public static bool Press(Func<Keys, bool> isInputKey, Keys key, Keys modifiers)
+        {
+            Hold(modifiers);
+            try { return isInputKey(key | modifiers); }
+            finally { Hold(Keys.None); }
         }
 
         /// <summary>Acts on a modal form of type T once it shows, as a user would.</summary>
@@ -135,12 +139,7 @@ namespace Tests
         public void Drag(int x1, int y1, int x2, int y2) { Down(x1, y1); MoveTo(x2, y2); Up(x2, y2); }
         public void DoubleClickAt(int x, int y) { OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Left, 2, x, y, 0)); }
         public void Wheel(int delta) { OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 10, 10, delta)); }
-        public bool Key(Keys key, Keys modifiers = Keys.None)
-        {
-            Host.Hold(modifiers);
-            try { return IsInputKey(key | modifiers); }
-            finally { Host.Hold(Keys.None); }
-        }
+        public bool Key(Keys key, Keys modifiers = Keys.None) { return Host.Press(IsInputKey, key, modifiers); }
     }
 
     public class TestGraph : GraphControl.GraphControl
@@ -150,11 +149,6 @@ namespace Tests
         public void Up(int x, int y) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
         public void DoubleClickAt(int x, int y) { Down(x, y); Up(x, y); OnDoubleClick(EventArgs.Empty); }
         public void Wheel(int delta) { OnMouseEnter(EventArgs.Empty); OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 10, 10, delta)); }
-        public bool Key(Keys key, Keys modifiers = Keys.None)
-        {
-            Host.Hold(modifiers);
-            try { return IsInputKey(key | modifiers); }
-            finally { Host.Hold(Keys.None); }
-        }
+        public bool Key(Keys key, Keys modifiers = Keys.None) { return Host.Press(IsInputKey, key, modifiers); }
     }
 }
