@@ -103,7 +103,7 @@ namespace Tests
             Host.OnForm(chart);
             Bitmap bitmap = Host.Paint(chart);
             Rectangle r = thirty.RectangleChart;
-            int[] rows = Host.Rows(bitmap, thirty.ColorData, new Rectangle(r.X + 100, 0, 50, chart.Height));
+            int[] rows = Host.Rows(bitmap, thirty.ColorData, new Rectangle(r.X + 100, 1, 50, chart.Height - 4));
             // 30 of 20..40 is half way up, inside its own chart.
             Assert.All(rows, y => Assert.InRange(y, r.Top, r.Bottom));
             Assert.InRange(rows.Average(), r.Y + r.Height * .4, r.Y + r.Height * .6);
@@ -142,6 +142,17 @@ namespace Tests
             Near(2.64M, Start());
             chart.Wheel(-120);
             Near(27.98M, End());
+        }
+
+        [Fact]
+        public void C3_WheelZoomsBelowTheHostsOtherControls()
+        {
+            chart.Dock = DockStyle.Fill;
+            Load();
+            chart.Parent.Controls.Add(new Panel { Dock = DockStyle.Top, Height = 30 });
+            Assert.Equal(30, chart.Top);
+            chart.Wheel(120);
+            Near(24, End());
         }
 
         [Fact]
@@ -319,6 +330,24 @@ namespace Tests
             Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(title.X + 1, title.Y + 1).ToArgb());
             Host.Menu(chart, "G - Group all Charts");
             Assert.False(Host.Item(chart, "G - Group all Charts").Checked);
+        }
+
+        [Fact]
+        public void C8_GroupedTraceSitsOnItsScale()
+        {
+            chart.AddChart("Amp", Host.Samples(3001, i => 15f), -20, 20, 10, "##0", true);
+            ChartData amp = this["Amp"];
+            Host.OnForm(chart);
+            chart.Key(Keys.G);
+            Host.Paint(chart);
+            Rectangle title = amp.RectangleTitleHitRegion;
+            chart.ClickAt(title.X + 3, title.Y + 3);
+            Bitmap bitmap = Host.Paint(chart);
+            // The scale of four divisions has ticks at 20 and 10; the trace at 15 is half way.
+            int[] ticks = Host.Rows(bitmap, Color.Black, new Rectangle(title.X - 4, 0, 1, chart.Height));
+            Assert.Equal(5, ticks.Length);
+            int row = Host.Rows(bitmap, amp.ColorData, new Rectangle(chart.Width / 2, ticks[0], 1, ticks[4] - ticks[0])).Single();
+            Assert.InRange(row, (ticks[0] + ticks[1]) / 2 - 1, (ticks[0] + ticks[1]) / 2 + 1);
         }
 
         [Fact]

@@ -652,7 +652,7 @@ namespace ChartControl
             Rectangle rect;
             decimal cc;
 
-            rect = new Rectangle(Location, Size);
+            rect = ClientRectangle;
             if (rect.Contains(e.Location))
             {
                 cc = ((timeCurrent - timeMin) / (timeMax - timeMin)) * 100;
@@ -2348,9 +2348,7 @@ namespace ChartControl
         {
             Pen pen = new Pen(chart.ColorData);
             decimal ys = 0;
-            // Ten divisions are assumed here so the margin ys matches the one
-            // DrawChartYscaleGrouped computes for a typical range.
-            int noScaleDivisions = 10;
+            int noScaleDivisions = (int)((chart.ValueMax - chart.ValueMin) / chart.ValueDivisor);
 
             SizeF drawTextSize = gr.MeasureString("00.00", fontScale);
             decimal drawMinJump;
