@@ -129,6 +129,17 @@ namespace Tests
         }
 
         [Fact]
+        public void G2_TableCallsRefuseACountLongerThanARow()
+        {
+            Load(0, 20, 100, 50);
+            Point[,] table = new Point[2, 1];
+            graph.LoadDataPointInt16MultiArray(table, 0, 2, 10, 10, false);
+            graph.GetDataPointInt16MultiArray(table, 0, 2, 10, 10);
+            Assert.Equal(new decimal[] { 20, 50 }, Ys());
+            Assert.Equal(new Point[2, 1], table);
+        }
+
+        [Fact]
         public void G3_ReadTheCurveBack()
         {
             Load(0, 20, 50, 60, 100, 50);
@@ -335,6 +346,16 @@ namespace Tests
         }
 
         [Fact]
+        public void G8_InsertOnALineThatStartsAfterMinX()
+        {
+            Load(10, 30, 50, 70, 100, 20);
+            Point[] dots = Dots();
+            graph.DoubleClickAt(Lerp(dots[0].X, 10, dots[1].X, 50, 30), Lerp(dots[0].Y, 30, dots[1].Y, 70, 50));
+            Assert.Equal(new decimal[] { 30, 50, 70, 20 }, Ys());
+            Assert.Equal(30, graph.GetDataPoint(1).X);
+        }
+
+        [Fact]
         public void G9_KeyboardEditing()
         {
             graph.AxisEditableX = true;
@@ -380,6 +401,16 @@ namespace Tests
             Host.Menu(graph, "Clear Anchor Point");
             graph.Key(Keys.Up);
             Assert.Equal(0, graph.GetDataPoint(9).Y);
+        }
+
+        [Fact]
+        public void G10_RefusedAutoBuildLeavesNoAnchor()
+        {
+            short[] ys = { 0, 5, 0, 5, 0, 5, 0, 5, 0, 5, 0 };
+            LoadEnhanced(ys);
+            graph.AutoBuildEnhancedGraph(0, 90, 30);
+            ClickDot(6);
+            Assert.Equal(ys.Select(y => (decimal)y), Ys());
         }
 
         [Fact]
@@ -435,6 +466,20 @@ namespace Tests
             Host.Menu(graph, "Zoom In");
             graph.ZoomEnable = false;
             Assert.Equal(dots, Dots(), new Near());
+        }
+
+        [Fact]
+        public void G12_ZoomOutAfterPanningToTheRightEdge()
+        {
+            Load(0, 90, 20, 80, 100, 50);
+            Host.Menu(graph, "Zoom In");
+            Host.Menu(graph, "Zoom In");
+            graph.Down(900, 300);
+            graph.MoveTo(-5000, 300);
+            graph.Up(-5000, 300);
+            Host.Menu(graph, "Zoom Out");
+            // Zoom 2 at the right end shows X 50..100: only the last point, at the right.
+            Assert.InRange(Dots().Single().X, graph.Width * 3 / 4, graph.Width);
         }
 
         [Fact]

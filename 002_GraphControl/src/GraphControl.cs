@@ -2508,7 +2508,7 @@ namespace GraphControl
 			{
 				return;
 			}
-			if(numberOfDataPoints<2||numberOfDataPoints>dataPointArray.Length)
+			if(numberOfDataPoints<2||numberOfDataPoints>dataPointArray.GetLength(1))
 			{
 				return;
 			}
@@ -2546,7 +2546,7 @@ namespace GraphControl
 			{
 				return;
 			}
-			if(numberOfDataPoints<2||numberOfDataPoints>dataPointArray.Length)
+			if(numberOfDataPoints<2||numberOfDataPoints>dataPointArray.GetLength(1))
 			{
 				return;
 			}
@@ -3270,12 +3270,12 @@ namespace GraphControl
 			{
 				return;
 			}
-			intEditPointIndex=0;
-			intHighLightIndex=(Int32)(endX/DecimalAxisEditIncrementX);
-			if(intEditPointIndex>=arrayData.Count||intHighLightIndex>=arrayData.Count)
+			if(arrayData.Count==0||(Int32)(endX/DecimalAxisEditIncrementX)>=arrayData.Count)
 			{
 				return;
 			}
+			intEditPointIndex=0;
+			intHighLightIndex=(Int32)(endX/DecimalAxisEditIncrementX);
 			PointDecimal startPoint,endPoint;
 			startPoint=(PointDecimal)arrayData[intEditPointIndex];
 			endPoint=(PointDecimal)arrayData[intHighLightIndex];
@@ -4054,7 +4054,7 @@ namespace GraphControl
 			        }else if(DecimalPanX>maxX)
 			        {
 				        DecimalPanX=maxX;
-				        DecimalPercentX=100;
+				        DecimalPercentX=1;
 				    }
 				    Invalidate();
 			    }
@@ -4068,7 +4068,7 @@ namespace GraphControl
 			        }else if(DecimalPanY>maxY)
 			        {
 				        DecimalPanY=maxY;
-				        DecimalPercentY=100;
+				        DecimalPercentY=1;
 				    }
 				    Invalidate();
 				}
@@ -5381,7 +5381,7 @@ namespace GraphControl
 					decimal specialCalc=0;
 					decimal calcX=0;
 					decimal nuY2=0;
-					int coordIndexX=1;
+					int coordIndexX=(int)xIndex+1;
 					int coordIndexY=1;
 					decimal specialX=0;
 					decimal specialY=0;
