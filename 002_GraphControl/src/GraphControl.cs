@@ -3270,12 +3270,13 @@ namespace GraphControl
 			{
 				return;
 			}
-			if(arrayData.Count==0||(Int32)(endX/DecimalAxisEditIncrementX)>=arrayData.Count)
+			Int32 endIndex=(Int32)(endX/DecimalAxisEditIncrementX);
+			if(arrayData.Count==0||endIndex>=arrayData.Count)
 			{
 				return;
 			}
 			intEditPointIndex=0;
-			intHighLightIndex=(Int32)(endX/DecimalAxisEditIncrementX);
+			intHighLightIndex=endIndex;
 			PointDecimal startPoint,endPoint;
 			startPoint=(PointDecimal)arrayData[intEditPointIndex];
 			endPoint=(PointDecimal)arrayData[intHighLightIndex];
