@@ -51,6 +51,14 @@ namespace Tests
             return Cursor();
         }
 
+        /// <summary>Selects a series by a click on its title, and gives the title's rectangle.</summary>
+        Rectangle ClickTitle(ChartData series)
+        {
+            Rectangle title = series.RectangleTitleHitRegion;
+            chart.ClickAt(title.X + 3, title.Y + 3);
+            return title;
+        }
+
         decimal Start() { return TimeAt(Area.X); }
         decimal End() { return TimeAt(Area.Right - 1); }
 
@@ -324,8 +332,7 @@ namespace Tests
             ChartData a = this["A"];
             // Grouped titles stack in the one shared area; clicking one selects it in black.
             Assert.Equal(rampChart.RectangleTitleHitRegion.Bottom, a.RectangleTitleHitRegion.Top);
-            Rectangle title = a.RectangleTitleHitRegion;
-            chart.ClickAt(title.X + 3, title.Y + 3);
+            Rectangle title = ClickTitle(a);
             Bitmap bitmap = Host.Paint(chart);
             Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(title.X + 1, title.Y + 1).ToArgb());
             Host.Menu(chart, "G - Group all Charts");
@@ -340,8 +347,7 @@ namespace Tests
             Host.OnForm(chart);
             chart.Key(Keys.G);
             Host.Paint(chart);
-            Rectangle title = amp.RectangleTitleHitRegion;
-            chart.ClickAt(title.X + 3, title.Y + 3);
+            Rectangle title = ClickTitle(amp);
             Bitmap bitmap = Host.Paint(chart);
             // The scale of four divisions has ticks at 20 and 10; the trace at 15 is half way.
             int[] ticks = Host.Rows(bitmap, Color.Black, new Rectangle(title.X - 4, 0, 1, chart.Height));
@@ -360,8 +366,7 @@ namespace Tests
             Load("A");
             ChartData a = this["A"];
             a.DataArray[1500] = 100f;
-            Rectangle title = a.RectangleTitleHitRegion;
-            chart.ClickAt(title.X + 3, title.Y + 3);
+            ClickTitle(a);
             Host.Menu(chart, "Medium");
             Assert.Equal(75f, a.DataArray[1500]);
             Assert.Equal(62.5f, a.DataArray[1501]);
@@ -376,8 +381,7 @@ namespace Tests
                 Load("Step");
                 ChartData step = this["Step"];
                 step.DataArray[1500] = 100f;
-                Rectangle title = step.RectangleTitleHitRegion;
-                chart.ClickAt(title.X + 3, title.Y + 3);
+                ClickTitle(step);
                 Host.Menu(chart, item);
                 return (float)step.DataArray[1500];
             }).ToArray();

@@ -441,14 +441,10 @@ namespace Tests
             graph.Wheel(-120);
 
             // A box 250 wide at zoom 1 zooms by 4 around its centre, 145,125.
-            graph.Down(20, 50);
-            graph.MoveTo(270, 200);
-            graph.Up(270, 200);
+            graph.Drag(20, 50, 270, 200);
             Point zoomed = new Point(145 + (dots[1].X - 145) * 4, 125 + (dots[1].Y - 125) * 4);
             Assert.Equal(zoomed, Dots().Single(), new Near());
-            graph.Down(600, 500);
-            graph.MoveTo(500, 450);
-            graph.Up(500, 450);
+            graph.Drag(600, 500, 500, 450);
             Assert.Equal(new Point(zoomed.X - 100, zoomed.Y - 50), Dots().Single(), new Near());
 
             Host.Menu(graph, "Zoom Normal");
@@ -474,9 +470,7 @@ namespace Tests
             Load(0, 90, 20, 80, 100, 50);
             Host.Menu(graph, "Zoom In");
             Host.Menu(graph, "Zoom In");
-            graph.Down(900, 300);
-            graph.MoveTo(-5000, 300);
-            graph.Up(-5000, 300);
+            graph.Drag(900, 300, -5000, 300);
             Host.Menu(graph, "Zoom Out");
             // Zoom 2 at the right end shows X 50..100: only the last point, at the right.
             Assert.InRange(Dots().Single().X, graph.Width * 3 / 4, graph.Width);

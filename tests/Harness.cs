@@ -147,6 +147,7 @@ namespace Tests
         public void Down(int x, int y, MouseButtons button = MouseButtons.Left) { OnMouseDown(new MouseEventArgs(button, 1, x, y, 0)); }
         public void MoveTo(int x, int y) { OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, y, 0)); }
         public void Up(int x, int y) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
+        public void Drag(int x1, int y1, int x2, int y2) { Down(x1, y1); MoveTo(x2, y2); Up(x2, y2); }
         public void DoubleClickAt(int x, int y) { Down(x, y); Up(x, y); OnDoubleClick(EventArgs.Empty); }
         public void Wheel(int delta) { OnMouseEnter(EventArgs.Empty); OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 10, 10, delta)); }
         public bool Key(Keys key, Keys modifiers = Keys.None) { return Host.Press(IsInputKey, key, modifiers); }
