@@ -320,6 +320,19 @@ namespace Tests
             Assert.False(this["A"].Enabled);
             Assert.Equal(50, this["B"].Height);
             Assert.Equal(50, rampChart.Height);
+
+            // With every series hidden, repaints leave the stored heights alone.
+            Host.WhenShown<DialogForm>(dialog =>
+            {
+                CheckedListBox list = Host.Find<CheckedListBox>(dialog);
+                for (int i = 0; i < list.Items.Count; i++)
+                    list.SetItemChecked(i, false);
+                Host.Find<Button>(dialog, "Ok").PerformClick();
+            });
+            Host.Menu(chart, "Properties");
+            Host.Paint(chart);
+            Host.Paint(chart);
+            Assert.Equal(50, rampChart.Height);
         }
 
         [Fact]
@@ -359,6 +372,10 @@ namespace Tests
         [Fact]
         public void C9_SmoothTheSelectedSeries()
         {
+            // With no series loaded the menu does nothing.
+            Host.OnForm(chart);
+            Host.Menu(chart, "Medium");
+
             ArrayList list = new ArrayList { 0f, 10f, 10f };
             chart.SmoothData(list, .5M);
             Assert.Equal(new ArrayList { 0f, 5f, 7.5f }, list);

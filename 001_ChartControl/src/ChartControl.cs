@@ -164,6 +164,12 @@ namespace ChartControl
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                foreach (IDisposable gdi in new IDisposable[] { fontScale, fontData, brushBackground, brushChartFrame, brushRunArea,
+                    brushBlack, brushCursor, penBackground, penScrollBarCursor, penBlack, penRed, penGrid, penHighlight, penCursor })
+                    gdi.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -1478,6 +1484,8 @@ namespace ChartControl
         /// </summary>
         private void mildToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (indexSelectedTitle >= charts.Count)
+                return;
             ChartData tempChart = (ChartData)charts[indexSelectedTitle];
             SmoothData(tempChart.DataArray, .75M);
             Invalidate();
@@ -1485,6 +1493,8 @@ namespace ChartControl
 
         private void mToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (indexSelectedTitle >= charts.Count)
+                return;
             ChartData tempChart = (ChartData)charts[indexSelectedTitle];
             SmoothData(tempChart.DataArray, .5M);
             Invalidate();
@@ -1492,6 +1502,8 @@ namespace ChartControl
 
         private void agressiveToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (indexSelectedTitle >= charts.Count)
+                return;
             ChartData tempChart = (ChartData)charts[indexSelectedTitle];
             SmoothData(tempChart.DataArray, .25M);
             Invalidate();
@@ -1654,8 +1666,8 @@ namespace ChartControl
             Rectangle lastRectChart = lastChart.RectangleChart;
             lastRectChart.Height = (rectTmp.Y + rectTmp.Height) - lastRectChart.Y;
             // Any shortfall below 100 percent is stored back into the last chart's Height, so the
-            // stored heights add up to 100 again.
-            if (Yh < 100)
+            // stored heights add up to 100 again. With no chart enabled no height changes.
+            if (Yh < 100 && lastChart.Enabled)
                 lastChart.Height += (100 - Yh);
             lastChart.RectangleChart = lastRectChart;
 
@@ -1762,6 +1774,7 @@ namespace ChartControl
 
             drawFont = new Font(Font.FontFamily, 6);
             drawTextSize = gr.MeasureString("00.00", drawFont);
+            drawFont.Dispose();
             drawMinJump = (decimal)drawTextSize.Width * 1.5M;
 
             lenghtScaleX = (decimal)rectChartArea.Width;

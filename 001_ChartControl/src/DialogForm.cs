@@ -49,6 +49,7 @@ namespace ChartControl
 			Graphics g = CreateGraphics();
 			fontSize = g.MeasureString("This is a graphics string", Font);
 			rowHeight = (int) fontSize.Height + 4;
+			g.Dispose();
 
             // buttons
 			buttonOk.Text = "Ok";
