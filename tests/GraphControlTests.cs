@@ -126,6 +126,8 @@ namespace Tests
             Assert.Equal(7, graph.GetDataPoint(7).X);
             graph.AutoBuildEnhancedGraph(0, 40, 4);
             Assert.Equal(new decimal[] { 0, 10, 20, 30, 40, 40, 40, 40, 40, 40, 40 }, Ys());
+            graph.ResetToDefault();
+            Assert.Equal(11, graph.GetNumberOfDataPoints());
         }
 
         [Fact]
@@ -318,6 +320,10 @@ namespace Tests
         {
             Load(0, 50, 100, 50);
             Point[] dots = Dots();
+            graph.AllowNewDataPoints = false;
+            graph.DoubleClickAt(Lerp(dots[0].X, 0, dots[1].X, 100, 50), dots[0].Y);
+            Assert.Equal(2, graph.GetNumberOfDataPoints());
+            graph.AllowNewDataPoints = true;
             graph.DoubleClickAt(Lerp(dots[0].X, 0, dots[1].X, 100, 50), dots[0].Y);
             Assert.Equal(new decimal[] { 0, 50, 100 }, Enumerable.Range(0, 3).Select(i => graph.GetDataPoint(i).X));
             Host.Paint(graph);
@@ -381,6 +387,10 @@ namespace Tests
             Assert.Equal(50, graph.GetDataPoint(2).Y);
             graph.Key(Keys.Up);
             Assert.Equal(60, graph.GetDataPoint(2).Y);
+            // A highlight left past the end of the curve edits nothing.
+            graph.ClearDataPoints();
+            Assert.True(graph.Key(Keys.Down));
+            Assert.True(graph.Key(Keys.Down, Keys.Control));
         }
 
         [Fact]

@@ -2722,10 +2722,10 @@ namespace GraphControl
 		/// <summary>
 		/// Equal limits are reported, and MaxX or MaxY is set one above the minimum. Default
 		/// endpoints are pulled inside the limits. GraphNormal gets a two-point line.
-		/// GraphEditEnhanced appends MaxX/increment + 1 points, one per X edit increment from MinX,
+		/// GraphEditEnhanced gets MaxX/increment + 1 points, one per X edit increment from MinX,
 		/// and overwrites MaximumDataPoints with that count. Points below MinimumEditXPoint get Y
-		/// 0. Example: MaxX 100 with increment 1 gives 101 points. Counts outside 1..1000 add
-		/// nothing.
+		/// 0. Example: MaxX 100 with increment 1 gives 101 points. Counts outside 1..1000 leave
+		/// the points as they are.
 		/// </summary>
 		public void ResetToDefault()
 		{
@@ -2777,6 +2777,7 @@ namespace GraphControl
 
 					if(intMaxDataPoints>0&&intMaxDataPoints<=1000)
 					{
+						arrayData.Clear();
 						for(Int32 i=0;i<intMaxDataPoints;i++)
 						{
 							if(i<intMinimumEditXPoint)
@@ -3262,7 +3263,7 @@ namespace GraphControl
 		/// them on a straight line, then holds endY flat to the last point. Example: endX 20 with
 		/// increment 1, startY 0 and endY 40 rises 2 per point up to index 20. The anchor and
 		/// highlight indices are used as scratch and are cleared at the end. Does nothing outside
-		/// GraphEditEnhanced style or when the end index is past the data.
+		/// GraphEditEnhanced style or when the end index is 0 or past the data.
 		/// </summary>
 		public void AutoBuildEnhancedGraph(decimal startY,decimal endY, decimal endX)
 		{
@@ -3271,7 +3272,7 @@ namespace GraphControl
 				return;
 			}
 			Int32 endIndex=(Int32)(endX/DecimalAxisEditIncrementX);
-			if(arrayData.Count==0||endIndex>=arrayData.Count)
+			if(arrayData.Count==0||endIndex<1||endIndex>=arrayData.Count)
 			{
 				return;
 			}
@@ -4091,7 +4092,10 @@ namespace GraphControl
 		{
 		    if(styleGraph==GraphStyle.GraphNormal)
 		    {
-			    InsertDataPoint();
+			    if(boolAllowNewDataPoint==true)
+			    {
+				    InsertDataPoint();
+			    }
 		    }else
 		    {
 			    SetEnhancedEditPoint();
@@ -4340,7 +4344,7 @@ namespace GraphControl
 						}
 						return true;
 					case Keys.Down:
-						if(intHighLightIndex>=0)
+						if(intHighLightIndex>=0&&intHighLightIndex<arrayData.Count)
 						{
 							if(boolAxisEditableY)
 							{
@@ -4487,7 +4491,7 @@ namespace GraphControl
 					}
 					return true;
 				case Keys.Down:
-					if(intHighLightIndex>=intMinimumEditXPoint)
+					if(intHighLightIndex>=intMinimumEditXPoint&&intHighLightIndex<arrayData.Count)
 					{
 						if(boolAxisEditableY)
 						{
@@ -5221,6 +5225,8 @@ namespace GraphControl
 						ocoordY=ocoordX;
 						oypos=nuypos;
 					}
+					overlayBrush.Dispose();
+					overlayDataPen.Dispose();
 				}
 
 
@@ -5281,6 +5287,7 @@ namespace GraphControl
 						ocoordX=onuxpos;
 						ocoordY=onuypos;
 					}
+					overlayDataPen.Dispose();
 				}
 
 				if(arrayGhostData.Count>0)
@@ -5340,6 +5347,7 @@ namespace GraphControl
 						gcoordX=gnuxpos;
 						gcoordY=gnuypos;
 					}
+					ghostDataPen.Dispose();
 				}
 				
 				if(arrayData.Count>0)
@@ -5589,7 +5597,9 @@ namespace GraphControl
 						arrayHitTest.Add(pointHit);
 					}
 					dataPen.Dispose();
+					dataInfoPen.Dispose();
 					pointBorderPen.Dispose();
+					selectPen.Dispose();
 					pointBrush.Dispose();
 				}
 
