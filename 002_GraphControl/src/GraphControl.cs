@@ -3272,7 +3272,7 @@ namespace GraphControl
 				return;
 			}
 			Int32 endIndex=(Int32)(endX/DecimalAxisEditIncrementX);
-			if(arrayData.Count==0||endIndex<1||endIndex>=arrayData.Count)
+			if(endIndex<1||endIndex>=arrayData.Count)
 			{
 				return;
 			}
