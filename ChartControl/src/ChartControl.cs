@@ -24,7 +24,7 @@ namespace ChartControl
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemSmoothData;
         private System.Windows.Forms.ToolStripMenuItem mildToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem mToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mediumToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem agressiveToolStripMenuItem;
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace ChartControl
         /// Slots match the charts list by position. CompressAttributes writes them and
         /// ParseAttributes reads them.
         /// </summary>
-        public DataViewAttributes[] dataViewAttributes = new DataViewAttributes[50];
+        public DataViewAttributes[] dataViewAttributes = new DataViewAttributes[MaxNumberOfCharts];
 
         private decimal LocationLeft = 0;
         private decimal LocationRight = 100;
@@ -190,7 +190,7 @@ namespace ChartControl
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripMenuItemSmoothData = new System.Windows.Forms.ToolStripMenuItem();
             this.mildToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.mToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mediumToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.agressiveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStripChartControl.SuspendLayout();
             this.SuspendLayout();
@@ -288,7 +288,7 @@ namespace ChartControl
             // 
             this.toolStripMenuItemSmoothData.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mildToolStripMenuItem,
-            this.mToolStripMenuItem,
+            this.mediumToolStripMenuItem,
             this.agressiveToolStripMenuItem});
             this.toolStripMenuItemSmoothData.Name = "toolStripMenuItemSmoothData";
             this.toolStripMenuItemSmoothData.Size = new System.Drawing.Size(200, 22);
@@ -301,12 +301,12 @@ namespace ChartControl
             this.mildToolStripMenuItem.Text = "Mild";
             this.mildToolStripMenuItem.Click += new System.EventHandler(this.mildToolStripMenuItem_Click);
             // 
-            // mToolStripMenuItem
+            // mediumToolStripMenuItem
             // 
-            this.mToolStripMenuItem.Name = "mToolStripMenuItem";
-            this.mToolStripMenuItem.Size = new System.Drawing.Size(131, 22);
-            this.mToolStripMenuItem.Text = "Medium";
-            this.mToolStripMenuItem.Click += new System.EventHandler(this.mToolStripMenuItem_Click);
+            this.mediumToolStripMenuItem.Name = "mediumToolStripMenuItem";
+            this.mediumToolStripMenuItem.Size = new System.Drawing.Size(131, 22);
+            this.mediumToolStripMenuItem.Text = "Medium";
+            this.mediumToolStripMenuItem.Click += new System.EventHandler(this.mediumToolStripMenuItem_Click);
             // 
             // agressiveToolStripMenuItem
             // 
@@ -350,7 +350,7 @@ namespace ChartControl
                 return;
 
 
-            // MaxNumberOfCharts also matches the 50 slots of dataViewAttributes used by
+            // MaxNumberOfCharts also sizes the dataViewAttributes slots used by
             // CompressAttributes and ParseAttributes.
             int number = charts.Count;
             if (number >= MaxNumberOfCharts)
@@ -430,13 +430,13 @@ namespace ChartControl
 
             for (ii = 0; ii < data.Count; ii++)
             {
-                ydata[ii] = (decimal)(float)((float)data[ii]);
+                ydata[ii] = (decimal)(float)data[ii];
             }
             // The list is cleared only after all samples are copied out, because the values are
             // rebuilt into the same list object that the chart keeps drawing from.
             data.Clear();
 
-            newData[0] = (decimal)ydata[0];
+            newData[0] = ydata[0];
             data.Add((float)newData[0]);
 
             for (ii = 1; ii < ydata.Length; ii++)
@@ -503,12 +503,12 @@ namespace ChartControl
             for (ii = 0; ii < charts.Count; ii++)
             {
                 chart = (ChartData)charts[ii];
-                if ((string)chart.Title != dataViewAttributes[ii].title)
+                if (chart.Title != dataViewAttributes[ii].title)
                 {
                     for (jj = ii + 1; jj < charts.Count; jj++)
                     {
                         tchart = (ChartData)charts[jj];
-                        if ((string)tchart.Title == dataViewAttributes[ii].title)
+                        if (tchart.Title == dataViewAttributes[ii].title)
                         {
                             tchart.Enabled = dataViewAttributes[ii].enabled;
                             tchart.Height = dataViewAttributes[ii].height;
@@ -842,7 +842,7 @@ namespace ChartControl
             decimal test = X2 - X1;
             if (test > 10)
             {
-                decimal cc1, cc2, tt1, tt2;
+                decimal cc1, cc2;
 
                 // cc1 and cc2 are fractions 0..1 of the visible width, mapped onto the current
                 // xScale range.
@@ -853,20 +853,18 @@ namespace ChartControl
                 if (cc2 > 100)
                     cc2 = 100;
 
-                xx1 = ((decimal)(xScaleEndTime - xScaleStartTime) * cc1 + xScaleStartTime);
+                xx1 = ((xScaleEndTime - xScaleStartTime) * cc1 + xScaleStartTime);
                 xx1 = Math.Round(xx1, xScaleDecimalPlaces);
-                xx2 = ((decimal)(xScaleEndTime - xScaleStartTime) * cc2 + xScaleStartTime);
+                xx2 = ((xScaleEndTime - xScaleStartTime) * cc2 + xScaleStartTime);
                 xx2 = Math.Round(xx2, xScaleDecimalPlaces);
-                tt1 = xx1;
-                tt2 = xx2;
 
-                timeCurrent = tt1 + (tt2 - tt1) / 2;
+                timeCurrent = xx1 + (xx2 - xx1) / 2;
                 timeCurrent = Math.Round(timeCurrent, xScaleDecimalPlaces);
 
                 // These convert the chosen times back into percentages of the full
                 // timeMin..timeMax range.
-                zoomStart = ((tt1 - timeMin) / (timeMax - timeMin) * 100);
-                zoomEnd = ((tt2 - timeMin) / (timeMax - timeMin) * 100);
+                zoomStart = ((xx1 - timeMin) / (timeMax - timeMin) * 100);
+                zoomEnd = ((xx2 - timeMin) / (timeMax - timeMin) * 100);
             }
             Invalidate();
         }
@@ -882,7 +880,7 @@ namespace ChartControl
             w = (decimal)rectChartArea.Width;
             x = (decimal)((decimal)e.X - rectChartArea.X);
             cc = x / w;
-            tt = ((decimal)(xScaleEndTime - xScaleStartTime) * cc + xScaleStartTime);
+            tt = ((xScaleEndTime - xScaleStartTime) * cc + xScaleStartTime);
             tt = Math.Round(tt, xScaleDecimalPlaces);
             if (tt < xScaleStartTime)
                 tt = xScaleStartTime;
@@ -1008,18 +1006,18 @@ namespace ChartControl
                 decimal total = thisHeight + thatHeight;
 
                 thisHeight -= delta;
-                if (thisHeight < 4)
-                    thisHeight = 4;
-                if (thisHeight > total - 4)
-                    thisHeight = total - 4;
+                if (thisHeight < MinChartHeight)
+                    thisHeight = MinChartHeight;
+                if (thisHeight > total - MinChartHeight)
+                    thisHeight = total - MinChartHeight;
                 thisChart.Height = thisHeight;
                 charts[indexResizeHitRegion] = thisChart;
 
                 thatHeight += delta;
-                if (thatHeight < 4)
-                    thatHeight = 4;
-                if (thatHeight > total - 4)
-                    thatHeight = total - 4;
+                if (thatHeight < MinChartHeight)
+                    thatHeight = MinChartHeight;
+                if (thatHeight > total - MinChartHeight)
+                    thatHeight = total - MinChartHeight;
                 thatChart.Height = thatHeight;
                 charts[indexThatChart] = thatChart;
                 Invalidate();
@@ -1122,10 +1120,10 @@ namespace ChartControl
                 decimal a, b;
                 a = x - zoomStart;
                 b = zoomEnd - x;
-                a *= (decimal).2;
+                a *= .2M;
                 if (a < SAMPLE_RATE)
                     a = SAMPLE_RATE;
-                b *= (decimal).2;
+                b *= .2M;
                 if (b < SAMPLE_RATE)
                     b = SAMPLE_RATE;
 
@@ -1140,7 +1138,7 @@ namespace ChartControl
             {
                 decimal a;
                 a = (zoomEnd - zoomStart);
-                a *= (decimal).2;
+                a *= .2M;
                 if (a < SAMPLE_RATE)
                     a = SAMPLE_RATE;
                 zoomStart -= a;
@@ -1175,10 +1173,10 @@ namespace ChartControl
                 decimal a, b;
                 a = x - zoomStart;
                 b = zoomEnd - x;
-                a *= (decimal).2;
+                a *= .2M;
                 if (a < SAMPLE_RATE)
                     a = SAMPLE_RATE;
-                b *= (decimal).2;
+                b *= .2M;
                 if (b < SAMPLE_RATE)
                     b = SAMPLE_RATE;
 
@@ -1192,7 +1190,7 @@ namespace ChartControl
             else
             {
                 decimal a = (zoomEnd - zoomStart);
-                a *= (decimal).2;
+                a *= .2M;
                 zoomStart += a;
                 zoomEnd -= a;
             }
@@ -1491,7 +1489,7 @@ namespace ChartControl
             Invalidate();
         }
 
-        private void mToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mediumToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (indexSelectedTitle >= charts.Count)
                 return;
@@ -1588,8 +1586,8 @@ namespace ChartControl
             // share what is left.
             heightYscale = newClientRectangle.Height;
             rectZoomArea = new Rectangle(newClientRectangle.X + widthYscale,
-                                        newClientRectangle.Height - 34,
-                                        newClientRectangle.Width - widthYscale, 34);
+                                        newClientRectangle.Height - ZoomAreaHeight,
+                                        newClientRectangle.Width - widthYscale, ZoomAreaHeight);
 
             heightYscale -= 35;
             rectXscaleArea = new Rectangle(newClientRectangle.X,
@@ -1611,7 +1609,7 @@ namespace ChartControl
             rectTmp = new Rectangle(rectChart.X, rectChart.Y, rectChart.Width, rectChart.Height);
             rectChartArea = new Rectangle(rectChart.Location, rectChart.Size);
 
-            decimal Yh = (decimal)0;
+            decimal Yh = 0;
             int indexForLast = 0;
             indexSelectedTitleFound = false;
             foreach (ChartData chart in charts)
@@ -1778,8 +1776,8 @@ namespace ChartControl
             drawMinJump = (decimal)drawTextSize.Width * 1.5M;
 
             lenghtScaleX = (decimal)rectChartArea.Width;
-            xValueIncMinor = (decimal).001;
-            xValueIncMagor = (decimal).01;
+            xValueIncMinor = .001M;
+            xValueIncMagor = .01M;
             decimal divs = ((xScaleEndTime - xScaleStartTime) / xValueIncMinor);
 
             xIncMinor = lenghtScaleX / divs;
@@ -1876,9 +1874,9 @@ namespace ChartControl
             decimal x = w * cc + rectZoomArea.X;
             int y = rectZoomArea.Y + 2;
 
-            gr.FillRectangle(brushCursor, new Rectangle((int)x, y, 1, rectZoomArea.Height));
+            gr.FillRectangle(brushCursor, new Rectangle((int)x, y, CursorLineWidth, rectZoomArea.Height));
 
-            cursorZoomHitArea = new Rectangle((int)x, y, 1, rectZoomArea.Height);
+            cursorZoomHitArea = new Rectangle((int)x, y, CursorLineWidth, rectZoomArea.Height);
             cursorZoomHitArea.Inflate(new System.Drawing.Size(2, 2));
 
             y = rectChartArea.Y;
@@ -1908,9 +1906,9 @@ namespace ChartControl
                 w = (decimal)rectChartArea.Width;
                 x = w * cc + rectChartArea.X;
 
-                gr.FillRectangle(brushCursor, new Rectangle((int)x, y, 1, height));
+                gr.FillRectangle(brushCursor, new Rectangle((int)x, y, CursorLineWidth, height));
 
-                cursorChartHitArea = new Rectangle((int)x, y, 1, height);
+                cursorChartHitArea = new Rectangle((int)x, y, CursorLineWidth, height);
                 cursorChartHitArea.Inflate(new System.Drawing.Size(2, 2));
             }
             else
@@ -1987,15 +1985,14 @@ namespace ChartControl
             int nextZoomEndHitAreaY = y;
 
             DrawRectangle(gr, Color.LimeGreen, 2, new Rectangle(x, y, width, height));
-            zoomStartHitArea = new Rectangle(x, y, 4, height);
-            zoomEndHitArea = new Rectangle(nextZoomEndHitAreaX, nextZoomEndHitAreaY, 4, height);
+            zoomStartHitArea = new Rectangle(x, y, ZoomBoxHitAreaWidth, height);
+            zoomEndHitArea = new Rectangle(nextZoomEndHitAreaX, nextZoomEndHitAreaY, ZoomBoxHitAreaWidth, height);
 
             int cursorTranslationX = x + width / 2;
             int cursorX, cursorY, cursorWidth;
-            cursorWidth = 40;
-            // ChartTopHeight is 20, half the 40 pixel handle width, which centres the handle on
-            // the box.
-            cursorX = cursorTranslationX - ChartTopHeight;
+            cursorWidth = ScrollCursorWidth;
+            // Half the handle width to the left centres the handle on the box.
+            cursorX = cursorTranslationX - cursorWidth / 2;
             cursorY = rectXscaleArea.Y;
 
             scrollBarHitArea = new Rectangle(cursorX, cursorY, cursorWidth, rectXscaleArea.Height);
@@ -2202,7 +2199,7 @@ namespace ChartControl
             // clipped by the chart frame.
             decimal yy1 = chart.RectangleYscale.Height - ys;
 
-            decimal yDrawAreaStart1, yStart, yIncrement, yValue;
+            decimal yDrawAreaStart1, yStart, yIncrement;
             int yDrawAreaStart2, yEnd;
 
             yDrawAreaStart2 = chart.RectangleYscale.X + chart.RectangleYscale.Width;
@@ -2213,14 +2210,11 @@ namespace ChartControl
             decimal offset = 0;
             for (scaleIndex = 0; scaleIndex <= noScaleDivisions; scaleIndex++)
             {
-                offset = yStart;
                 // Values are measured from ValueMin, so the ratio maps
                 // ValueMin to the bottom and ValueMax to the top.
-                offset = offset - chart.ValueMin;
+                offset = yStart - chart.ValueMin;
 
-                decimal test;
-                test = (chart.ValueMax - chart.ValueMin);
-                decimal yRatio = (offset / test);
+                decimal yRatio = offset / (chart.ValueMax - chart.ValueMin);
                 yDrawAreaStart1 = yy1 - (yy1 * yRatio) + chart.RectangleChart.Y + ys / 2;
 
                 gr.DrawLine(penBlack, new Point(yDrawAreaStart2, (int)yDrawAreaStart1), new Point(yDrawAreaStart2 - 8, (int)yDrawAreaStart1));
@@ -2258,19 +2252,17 @@ namespace ChartControl
             // (time - timeMin) × 100; with timeMin -5 (run started at 5), time 0 reads index 500.
             iEnd = (int)((xScaleEndTime - timeMin) * 100);
             xStart = xScaleStartTime;
-            for (int ii = (int)((xScaleStartTime - timeMin) * (decimal)100); ii <= iEnd; ii++)
+            for (int ii = (int)((xScaleStartTime - timeMin) * 100); ii <= iEnd; ii++)
             {
-                float temp;
                 decimal tempDecimal;
                 // Indexes outside the data are drawn as 0 instead of failing. DataArray elements
                 // must be boxed floats for the cast to succeed.
                 if (ii >= 0 && ii < chart.DataArray.Count)
                 {
-                    temp = (float)chart.DataArray[ii];
-                    tempDecimal = (decimal)((float)temp);
+                    tempDecimal = (decimal)(float)chart.DataArray[ii];
                 }
                 else
-                    tempDecimal = (decimal)0;
+                    tempDecimal = 0;
                 // The match is exact. This works because timeCurrent and xStart are both kept on
                 // the 0.01 grid by rounding to xScaleDecimalPlaces.
                 if (xStart == timeCurrent)
@@ -2336,11 +2328,8 @@ namespace ChartControl
             decimal offset = 0;
             for (scaleIndex = 0; scaleIndex <= noScaleDivisions; scaleIndex++)
             {
-                offset = yStart;
-                offset = offset - chart.ValueMin;
-                decimal test;
-                test = (chart.ValueMax - chart.ValueMin);
-                decimal yRatio = (offset / test);
+                offset = yStart - chart.ValueMin;
+                decimal yRatio = offset / (chart.ValueMax - chart.ValueMin);
                 yDrawAreaStart1 = yy1 - yy1 * yRatio + rectChartArea.Y + ys / 2;
                 gr.DrawLine(penBlack, new Point(yDrawAreaStart2, (int)yDrawAreaStart1), new Point(yDrawAreaStart2 - 8, (int)yDrawAreaStart1));
                 gr.DrawLine(penGrid, new Point(yDrawAreaStart2, (int)yDrawAreaStart1), new Point(yEnd, (int)yDrawAreaStart1));
@@ -2399,17 +2388,15 @@ namespace ChartControl
             flag = false;
             iEnd = (int)((xScaleEndTime - timeMin) * 100);
             xStart = xScaleStartTime;
-            for (int ii = (int)((xScaleStartTime - timeMin) * (decimal)100); ii <= iEnd; ii++)
+            for (int ii = (int)((xScaleStartTime - timeMin) * 100); ii <= iEnd; ii++)
             {
-                float temp;
                 decimal tempDecimal;
                 if (ii >= 0 && ii < chart.DataArray.Count)
                 {
-                    temp = (float)chart.DataArray[ii];
-                    tempDecimal = (decimal)((float)temp);
+                    tempDecimal = (decimal)(float)chart.DataArray[ii];
                 }
                 else
-                    tempDecimal = (decimal)0;
+                    tempDecimal = 0;
 
                 if (xStart == timeCurrent)
                     chart.Value = tempDecimal;
@@ -2513,8 +2500,8 @@ namespace ChartControl
             decimal x, y;
             x = r.Width;
             y = r.Height;
-            x *= (decimal).5;
-            y *= (decimal).5;
+            x *= .5M;
+            y *= .5M;
 
             PointF myPoint = new PointF((float)x, (float)y);
             SizeF drawTextSize = gr.MeasureString(drawString, Font2);
