@@ -2561,8 +2561,8 @@ namespace GraphControl
 				decimal newY=pointData.Y*DivisorY;
 				// Decimal to Int16 truncates toward zero and throws OverflowException outside
 				// -32768..32767. Example: Y 12.37 with divisor 100 stores 1237.
-				dataPointArray[tablePtr,i].X=(Int32)(Int16)newX;
-				dataPointArray[tablePtr,i].Y=(Int32)(Int16)newY;
+				dataPointArray[tablePtr,i].X=(Int16)newX;
+				dataPointArray[tablePtr,i].Y=(Int16)newY;
 			}
 			Invalidate();
 		}
@@ -3377,7 +3377,7 @@ namespace GraphControl
 				{
 					DecimalZoomX=4;
 				}
-				DecimalScaleWidthMax=(decimal)this.Size.Width*DecimalZoomX-this.Size.Width;
+				DecimalScaleWidthMax=this.Size.Width*DecimalZoomX-this.Size.Width;
 				DecimalPanX=DecimalScaleWidthMax*DecimalPercentX;
 				if(DecimalPanX>DecimalScaleWidthMax)
 				{
@@ -3392,7 +3392,7 @@ namespace GraphControl
 				{
 					DecimalZoomY=4;
 				}
-				DecimalScaleHeightMax=(decimal)this.Size.Height*DecimalZoomY-this.Size.Height;
+				DecimalScaleHeightMax=this.Size.Height*DecimalZoomY-this.Size.Height;
 				DecimalPanY=DecimalScaleHeightMax*DecimalPercentY;
 				if(DecimalPanY>DecimalScaleHeightMax)
 				{
@@ -3425,7 +3425,7 @@ namespace GraphControl
 					DecimalPanX=0;
 				}else
 				{
-					DecimalScaleWidthMax=(decimal)this.Size.Width*DecimalZoomX-this.Size.Width;
+					DecimalScaleWidthMax=this.Size.Width*DecimalZoomX-this.Size.Width;
 					DecimalPanX=DecimalScaleWidthMax*DecimalPercentX;
 				}
 			}else
@@ -3445,7 +3445,7 @@ namespace GraphControl
 					DecimalPanY=0;
 				}else
 				{
-					DecimalScaleHeightMax=(decimal)this.Size.Height*DecimalZoomY-this.Size.Height;
+					DecimalScaleHeightMax=this.Size.Height*DecimalZoomY-this.Size.Height;
 					DecimalPanY=DecimalScaleHeightMax*DecimalPercentY;
 				}
 			}else
@@ -3471,12 +3471,12 @@ namespace GraphControl
 		/// </summary>
 		private void GraphControl_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			DecimalStartX=(decimal)e.X;
-			DecimalStartY=(decimal)e.Y;
-			DecimalMouseZoomX=(decimal)e.X;
-			DecimalMouseZoomY=(decimal)e.Y;
-			DecimalInsertPointX=(decimal)e.X;
-			DecimalInsertPointY=(decimal)e.Y;
+			DecimalStartX=e.X;
+			DecimalStartY=e.Y;
+			DecimalMouseZoomX=e.X;
+			DecimalMouseZoomY=e.Y;
+			DecimalInsertPointX=e.X;
+			DecimalInsertPointY=e.Y;
 			// A right press only updates the Undo item, so the context menu shows Undo disabled
 			// when the stack is empty.
 			if(e.Button==System.Windows.Forms.MouseButtons.Right)
@@ -3495,8 +3495,8 @@ namespace GraphControl
 			    // position plus pan equals coordinate times zoom, the space the hit rectangles
 			    // use. Example: with zoom 2 and pan 100, a click at 50 hits a point drawn at
 			    // coordinate 75.
-			    decimal mx=(decimal)e.X+DecimalPanX;
-			    decimal my=(decimal)e.Y+DecimalPanY;
+			    decimal mx=e.X+DecimalPanX;
+			    decimal my=e.Y+DecimalPanY;
 			    intHitIndex=0;
 			    foreach(RectangleDecimal hitArea in arrayHitTest)
 			    {
@@ -3578,22 +3578,22 @@ namespace GraphControl
 					// and a 100 px selection give zoom 4, centred on the middle of the selection.
 					if(DecimalZoomSelectX>10)
 					{
-						DecimalZoomX=(decimal)this.Size.Width/DecimalZoomSelectX;
+						DecimalZoomX=this.Size.Width/DecimalZoomSelectX;
 						if(DecimalZoomX>6)
 						{
 							DecimalZoomX=6;
 						}
 						DecimalPercentX=(DecimalMouseZoomX+DecimalZoomSelectX/2)/this.Size.Width;
-						DecimalScaleWidthMax=(decimal)this.Size.Width*DecimalZoomX-this.Size.Width;
+						DecimalScaleWidthMax=this.Size.Width*DecimalZoomX-this.Size.Width;
 						DecimalPanX=DecimalScaleWidthMax*DecimalPercentX;
 
-						DecimalZoomY=(decimal)this.Size.Width/DecimalZoomSelectX;
+						DecimalZoomY=this.Size.Width/DecimalZoomSelectX;
 						if(DecimalZoomY>6)
 						{
 							DecimalZoomY=6;
 						}
 						DecimalPercentY=(DecimalMouseZoomY+DecimalZoomSelectY/2)/this.Size.Height;
-						DecimalScaleHeightMax=(decimal)this.Size.Height*DecimalZoomY-this.Size.Height;
+						DecimalScaleHeightMax=this.Size.Height*DecimalZoomY-this.Size.Height;
 						DecimalPanY=DecimalScaleHeightMax*DecimalPercentY;
 					}
 					Invalidate();
@@ -3781,10 +3781,10 @@ namespace GraphControl
 		{
 			// Distances are the movement since the previous event, positive when the pointer moves
 			// left or up. The start position updates even for ignored events.
-			DecimalDistanceX=DecimalStartX-(decimal)e.X;
-			DecimalDistanceY=DecimalStartY-(decimal)e.Y;
-			DecimalStartX=(decimal)e.X;
-			DecimalStartY=(decimal)e.Y;
+			DecimalDistanceX=DecimalStartX-e.X;
+			DecimalDistanceY=DecimalStartY-e.Y;
+			DecimalStartX=e.X;
+			DecimalStartY=e.Y;
 			if(boolIgnoreMouseMove)
 			{
 				boolIgnoreMouseMove=false;
@@ -3795,8 +3795,8 @@ namespace GraphControl
 			{
 				if(boolMouseZoomSelect==true)
 				{
-					DecimalZoomSelectX=(decimal)e.X-DecimalMouseZoomX;
-					DecimalZoomSelectY=(decimal)e.Y-DecimalMouseZoomY;
+					DecimalZoomSelectX=e.X-DecimalMouseZoomX;
+					DecimalZoomSelectY=e.Y-DecimalMouseZoomY;
 					Invalidate();
 					return;
 				}
@@ -3825,7 +3825,7 @@ namespace GraphControl
 								// The pointer position is turned into a grid coordinate and
 								// snapped to a grid value with BinarySearch32. The fixed step
 								// below is used only when no grid has been painted yet.
-								decimal newY=((decimal)e.Y+DecimalPanY)/DecimalZoomX;
+								decimal newY=(e.Y+DecimalPanY)/DecimalZoomX;
 								bool direction=false;
 								int indexY=BinarySearch32(arrayCoordY,newY,direction);
 								if(indexY!=-1)
@@ -3889,7 +3889,7 @@ namespace GraphControl
 								PointDecimal pointData=(PointDecimal)arrayData[intHitIndex];
 								if(pointData.Y<DecimalMaxY)
 								{
-									decimal newY=((decimal)e.Y+DecimalPanY)/DecimalZoomX;
+									decimal newY=(e.Y+DecimalPanY)/DecimalZoomX;
 									bool direction=false;
 									int indexY=BinarySearch32(arrayCoordY,newY,direction);
 									if(indexY!=-1)
@@ -3955,7 +3955,7 @@ namespace GraphControl
 								}
 								if(pointData.X-DecimalAxisEditIncrementX>prevPoint.X)
 								{
-									decimal newX=((decimal)e.X+DecimalPanX)/DecimalZoomX;
+									decimal newX=(e.X+DecimalPanX)/DecimalZoomX;
 									bool direction=true;
 									int indexX=BinarySearch32X(arrayCoordX,newX,direction);
 									if(indexX!=-1)
@@ -4004,7 +4004,7 @@ namespace GraphControl
 								PointDecimal nextPoint=(PointDecimal)arrayData[intHitIndex+1];
 								if(pointData.X+DecimalAxisEditIncrementX<nextPoint.X)
 								{
-									decimal newX=((decimal)e.X+DecimalPanX)/DecimalZoomX;
+									decimal newX=(e.X+DecimalPanX)/DecimalZoomX;
 									bool direction=true;
 									int indexX=BinarySearch32X(arrayCoordX,newX,direction);
 									if(indexX!=-1)
@@ -4786,23 +4786,23 @@ namespace GraphControl
 				// client area. Example: a parent 800 wide with GraphLeft 10 and GraphRight 60
 				// gives X 80 and width 400. A control without a parent throws here and nothing is
 				// drawn.
-				decimal formWidth=(decimal)this.Parent.ClientSize.Width;
-				decimal formHeight=(decimal)this.Parent.ClientSize.Height;
+				decimal formWidth=this.Parent.ClientSize.Width;
+				decimal formHeight=this.Parent.ClientSize.Height;
 				formWidth=formWidth*DecimalLeft/100;
 				formHeight=formHeight*DecimalTop/100;
 				this.Location=new Point((int)formWidth,(int)formHeight);
 				
-				formWidth=(decimal)this.Parent.ClientSize.Width;
-				formHeight=(decimal)this.Parent.ClientSize.Height;
+				formWidth=this.Parent.ClientSize.Width;
+				formHeight=this.Parent.ClientSize.Height;
 				formWidth=formWidth*(DecimalRight-DecimalLeft)/100;
-				if(formWidth>(decimal)this.Parent.ClientSize.Width)
+				if(formWidth>this.Parent.ClientSize.Width)
 				{
-					formWidth=(decimal)this.Parent.ClientSize.Width;
+					formWidth=this.Parent.ClientSize.Width;
 				}
 				formHeight=formHeight*(DecimalBottom-DecimalTop)/100;
-				if(formHeight>(decimal)this.Parent.ClientSize.Height)
+				if(formHeight>this.Parent.ClientSize.Height)
 				{
-					formHeight=(decimal)this.Parent.ClientSize.Height;
+					formHeight=this.Parent.ClientSize.Height;
 				}
 				this.Size=new Size((int)formWidth,(int)formHeight);
 
@@ -4832,19 +4832,19 @@ namespace GraphControl
 				if(boolShowCaption==true)
 				{
 					SolidBrush ifontBrush=new SolidBrush(colorCaption);
-					SizeF hsize=new SizeF(0,0);
-					hsize=graph.MeasureString(stringCaption,fontCaption,(int)axisDim.Width);
-					PointDecimal pth=new PointDecimal((decimal)axisDim.Width/2 - (decimal)(hsize.Width/2), axisDim.Y+2);
-					graph.DrawString(stringCaption,fontCaption,ifontBrush,(float)pth.X,(float)pth.Y);
+					SizeF captionSize=new SizeF(0,0);
+					captionSize=graph.MeasureString(stringCaption,fontCaption,(int)axisDim.Width);
+					PointDecimal captionPoint=new PointDecimal(axisDim.Width/2 - (decimal)(captionSize.Width/2), axisDim.Y+2);
+					graph.DrawString(stringCaption,fontCaption,ifontBrush,(float)captionPoint.X,(float)captionPoint.Y);
 					if(OverlayDataCaption!="")
 					{
 						ifontBrush=new SolidBrush(colorOverlayLine);
-						SizeF haize=graph.MeasureString(OverlayDataCaption,fontCaption,(int)axisDim.Width);
-						PointDecimal pat=new PointDecimal((decimal)axisDim.Width - (decimal)(haize.Width) - (decimal)(haize.Width/2), axisDim.Y+2);
-						graph.DrawString(OverlayDataCaption,fontCaption,ifontBrush,(float)pat.X,(float)pat.Y);
+						SizeF overlayCaptionSize=graph.MeasureString(OverlayDataCaption,fontCaption,(int)axisDim.Width);
+						PointDecimal overlayCaptionPoint=new PointDecimal(axisDim.Width - (decimal)(overlayCaptionSize.Width) - (decimal)(overlayCaptionSize.Width/2), axisDim.Y+2);
+						graph.DrawString(OverlayDataCaption,fontCaption,ifontBrush,(float)overlayCaptionPoint.X,(float)overlayCaptionPoint.Y);
 					}
-					axisDim.Y+=(decimal)hsize.Height+2;
-					axisDim.Height -= (decimal)hsize.Height+2;
+					axisDim.Y+=(decimal)captionSize.Height+2;
+					axisDim.Height -= (decimal)captionSize.Height+2;
 					ifontBrush.Dispose();
 				}
 
@@ -4869,7 +4869,7 @@ namespace GraphControl
 					SolidBrush xfontBrush=new SolidBrush(colorCaptionX);
 					xCaptionSize=graph.MeasureString(stringCaptionX,fontCaptionX,(int)axisDim.Width);
 					axisDim.Height-=(decimal)xCaptionSize.Height;
-					PointDecimal xCaptionPoint=new PointDecimal((decimal)axisDim.Width/2-(decimal)xCaptionSize.Width/2,orgDim.Height-(decimal)xCaptionSize.Height);
+					PointDecimal xCaptionPoint=new PointDecimal(axisDim.Width/2-(decimal)xCaptionSize.Width/2,orgDim.Height-(decimal)xCaptionSize.Height);
 					graph.DrawString(stringCaptionX,fontCaptionX,xfontBrush,(float)xCaptionPoint.X,(float)xCaptionPoint.Y);
 					axisDim.Height-=intPadBottomAxisX;
 					xfontBrush.Dispose();
@@ -4996,7 +4996,7 @@ namespace GraphControl
 					graph.DrawImage(bkgdImage,new RectangleF((float)gridDimension.X,(float)gridDimension.Y,(float)gridDimension.Width-(float)gridDimension.X,(float)gridDimension.Height-(float)gridDimension.Y));
 				}
 
-				decimal laL1=yStartCaption.Y;
+				decimal bottomLabelY=yStartCaption.Y;
 
 				// Fills arrayValueY and arrayCoordY in step, one entry for every Y edit increment
 				// from MinY upward, with coordinates falling as values rise. Data, ghost and setup
@@ -5038,7 +5038,7 @@ namespace GraphControl
 					}
 					yStartCaption.Y-=yaxisStep;
 				}
-				decimal laB1=yStartCaption.Y+=yaxisStep;
+				decimal topLabelY=yStartCaption.Y+=yaxisStep;
 				// The launch line and caption are drawn where an edit-step value equals LaunchValue
 				// exactly; a value that falls between steps draws nothing.
 				int launchIndex=arrayValueY.IndexOf(launchValue);
@@ -5051,7 +5051,7 @@ namespace GraphControl
 				}
 
 
-				decimal laG1=xStartCaption.X;
+				decimal firstLabelX=xStartCaption.X;
 				for(tempX=DecimalMinX;tempX<=DecimalMaxX;tempX+=spacingX)
 				{
 					arrayValueX.Add(tempX);
@@ -5123,9 +5123,9 @@ namespace GraphControl
 					// px text, 150/11 is under 18, so 5 steps of 20 are used (150/6 = 25).
 					int StepCount=(int)((OverlayMaxY-OverlayMinY)/OverlayYscaleDivisions);
 					SizeF fontSize=graph.MeasureString("00.00",fontAxisY);
-					decimal minYSpace=(decimal)fontSize.Height* (decimal)1.5;
-					// totalHeight spans from the bottom major label (laL1) to the top one (laB1).
-					decimal totalHeight=laL1-laB1;
+					decimal minYSpace=(decimal)fontSize.Height*1.5M;
+					// totalHeight spans from the bottom major label to the top one.
+					decimal totalHeight=bottomLabelY-topLabelY;
 					while(StepCount>=1)
 					{
 						yStepSize=totalHeight/(StepCount+1);
@@ -5139,16 +5139,16 @@ namespace GraphControl
 					{
 						StepCount=1;
 					}
-					decimal xpos=xStartCaption.X+laG1;
+					decimal xpos=xStartCaption.X+firstLabelX;
 					decimal yShare=OverlayMinY;
-					decimal yDelta=(OverlayMaxY-OverlayMinY)/(decimal)StepCount;
+					decimal yDelta=(OverlayMaxY-OverlayMinY)/StepCount;
 					decimal shareInt=0;
 					
 					for(ypos=0;ypos<=StepCount;ypos++)
 					{
 						shareInt=yShare-OverlayMinY;
 						decimal percentY=shareInt/(OverlayMaxY-OverlayMinY);
-						decimal newPosY=totalHeight-(totalHeight*percentY)+laB1;
+						decimal newPosY=totalHeight-(totalHeight*percentY)+topLabelY;
 						string caption=yShare.ToString(OverlayFormatString);
 						fontSize=graph.MeasureString(caption,fontAxisY);
 						graph.DrawString(caption,fontAxisY,overlayBrush,(int)xpos-(int)fontSize.Width,(int)newPosY);
@@ -5181,11 +5181,11 @@ namespace GraphControl
 					}
 					// Overlay X values map to arrayCoordX by (X-MinX)/AxisEditIncrementX, so they
 					// need to sit on the X edit grid.
-					decimal oindexY=overlayData.X/DecimalAxisEditIncrementX;
-					decimal ocoordY=(decimal)arrayCoordX[(int)oindexY];
+					decimal ofirstIndexX=overlayData.X/DecimalAxisEditIncrementX;
+					decimal oprevCoordX=(decimal)arrayCoordX[(int)ofirstIndexX];
 					decimal ocoordX=0;
 					decimal percentOY=overlayData.Y/(OverlayMaxY-OverlayMinY);
-					decimal oypos=totalHeight-(totalHeight*percentOY)+laB1+yCaptionH/2;
+					decimal oypos=totalHeight-(totalHeight*percentOY)+topLabelY+yCaptionH/2;
 					decimal nuypos=0;
 					for(int h=1;h<arrayOverlayData.Count;h++)
 					{
@@ -5220,9 +5220,9 @@ namespace GraphControl
 							ocoordX=(decimal)arrayCoordX[(int)oindexX];
 						}
 						percentOY=overlayData.Y/(OverlayMaxY-OverlayMinY);
-						nuypos=totalHeight-(totalHeight*percentOY)+laB1+yCaptionH/2;
-						graph.DrawLine(overlayDataPen,(float)ocoordY,(float)oypos,(float)ocoordX,(float)nuypos);
-						ocoordY=ocoordX;
+						nuypos=totalHeight-(totalHeight*percentOY)+topLabelY+yCaptionH/2;
+						graph.DrawLine(overlayDataPen,(float)oprevCoordX,(float)oypos,(float)ocoordX,(float)nuypos);
+						oprevCoordX=ocoordX;
 						oypos=nuypos;
 					}
 					overlayBrush.Dispose();
@@ -5386,16 +5386,16 @@ namespace GraphControl
 					RectangleDecimal pointHit=new RectangleDecimal(lastX*DecimalZoomX - DecimalDataPointRadius*DecimalZoomX/2, lastY*DecimalZoomY-DecimalDataPointRadius*DecimalZoomY/2,DecimalDataPointRadius*DecimalZoomX,DecimalDataPointRadius*DecimalZoomY);
 
 
-					decimal speciali=0;
-					decimal specialCalc=0;
+					decimal stepY=0;
+					decimal absoluteX=0;
 					decimal calcX=0;
-					decimal nuY2=0;
+					decimal calcY=0;
 					int coordIndexX=(int)xIndex+1;
 					int coordIndexY=1;
-					decimal specialX=0;
-					decimal specialY=0;
-					decimal splasti=0;
-					decimal splastIndex=0;
+					decimal calcCoordX=0;
+					decimal calcCoordY=0;
+					decimal offsetY=0;
+					decimal offsetIndexY=0;
 					PointDecimal nuPoint=new PointDecimal(0,0);
 					PointDecimal calcPoint=new PointDecimal(0,0);
 					RectangleDecimal hitArea=new RectangleDecimal(0,0,0,0);
@@ -5456,38 +5456,38 @@ namespace GraphControl
 							}
 							
 							nuPoint=(PointDecimal)arrayData[tempDP];
-							specialCalc=nuPoint.X - prevPoint.X;
-                            speciali = (nuPoint.Y - prevPoint.Y) / (specialCalc / DecimalAxisEditIncrementX);
+							absoluteX=nuPoint.X - prevPoint.X;
+                            stepY = (nuPoint.Y - prevPoint.Y) / (absoluteX / DecimalAxisEditIncrementX);
 							
-							nuY2=prevPoint.Y;
+							calcY=prevPoint.Y;
 							calcX=prevPoint.X+DecimalAxisEditIncrementX;
 							while(calcX<nuPoint.X)
 							{
-								nuY2+=speciali;
-								calcPoint=new PointDecimal(calcX,Math.Round(nuY2,intDecimalPlaceY));
+								calcY+=stepY;
+								calcPoint=new PointDecimal(calcX,Math.Round(calcY,intDecimalPlaceY));
 								arrayDataXaxis.Add(calcPoint);
 								if(coordIndexX>=0 && coordIndexX<arrayCoordX.Count)
 								{
-									specialX=(decimal)arrayCoordX[coordIndexX];
+									calcCoordX=(decimal)arrayCoordX[coordIndexX];
 								}
-								splasti=nuY2;
+								offsetY=calcY;
 								if(DecimalMinY<0)
 								{
-									splasti=-DecimalMinY+splasti;
+									offsetY=-DecimalMinY+offsetY;
 								}else
 								{
-									splasti=splasti-DecimalMinY;
+									offsetY=offsetY-DecimalMinY;
 								}
-								splastIndex=splasti/DecimalAxisEditIncrementY;
-								coordIndexY=(int)splastIndex;
+								offsetIndexY=offsetY/DecimalAxisEditIncrementY;
+								coordIndexY=(int)offsetIndexY;
 								if(coordIndexY>=0 && coordIndexY<arrayCoordY.Count)
 								{
-									specialY=(decimal)arrayCoordY[coordIndexY];
+									calcCoordY=(decimal)arrayCoordY[coordIndexY];
 								}
 								// The insert rectangle is HitAreaRadius wide and twice that tall,
 								// centred on the interpolated position, in the same zoomed space
 								// as arrayHitTest.
-								hitArea=new RectangleDecimal(specialX*DecimalZoomX - DecimalHitAreaRadius*DecimalZoomX/2, specialY*DecimalZoomY-DecimalHitAreaRadius*DecimalZoomY/1,DecimalHitAreaRadius*DecimalZoomX,DecimalHitAreaRadius*DecimalZoomY*2);
+								hitArea=new RectangleDecimal(calcCoordX*DecimalZoomX - DecimalHitAreaRadius*DecimalZoomX/2, calcCoordY*DecimalZoomY-DecimalHitAreaRadius*DecimalZoomY/1,DecimalHitAreaRadius*DecimalZoomX,DecimalHitAreaRadius*DecimalZoomY*2);
 								arrayNewPointHitTest.Add(hitArea);
 								coordIndexX++;
 								calcX+=DecimalAxisEditIncrementX;

@@ -36,11 +36,8 @@ public class GraphUndo
     arrayUndoData = new ArrayList ();
     for (int loop = 0; loop < arrayDataOld.Count; loop++)
     {
-      PointDecimal newDecimalPoint;
-
       // Each point is copied, so later edits to the live list cannot change this snapshot.
-      newDecimalPoint = new PointDecimal ((PointDecimal)arrayDataOld[loop]);
-      arrayUndoData.Add (newDecimalPoint);
+      arrayUndoData.Add (new PointDecimal ((PointDecimal)arrayDataOld[loop]));
     }
 
   } // GraphUndo.GraphUndo (int, int, ArrayList)

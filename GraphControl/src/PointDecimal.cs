@@ -30,14 +30,14 @@ public class PointDecimal
   {
     // Decimal has a smaller range than float, so an infinite, NaN or very large value throws
     // OverflowException.
-    X = (decimal)(float)newX;
-    Y = (decimal)(float)newY;
+    X = (decimal)newX;
+    Y = (decimal)newY;
   } // PointDecimal.PointDecimal (float, float)
 
   public PointDecimal (PointF newPoint)
   {
-    X = (decimal)(float)newPoint.X;
-    Y = (decimal)(float)newPoint.Y;
+    X = (decimal)newPoint.X;
+    Y = (decimal)newPoint.Y;
   } // PointDecimal.PointDecimal (PointF)
 
   public PointDecimal (decimal newX, decimal newY)
